@@ -121,6 +121,7 @@ namespace Quesadilla
             this.MinimizeBox = false;
             this.Name = "QuesadillaAlertPopup";
             this.Opacity = 0D;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.TopMost = true;
             this.Load += new System.EventHandler(this.QuesadillaAlertPopup_Load);
             this.Click += new System.EventHandler(this.QuesadillaAlertPopup_Click);

@@ -62,11 +62,15 @@ namespace Quesadilla.Tests
             }
         }
 
-        [Fact]
-        public void AnIntelLineNamingASystemInRangeOfHomeRaisesOnePopupAndCountsIt()
+        /// <summary>
+        /// Puts Pilot Test in 8QT-H4 by a Local log, opens an intel log of the channel that holds an
+        /// old report, starts the main window with the shipped settings as configure changes them,
+        /// and runs the test on the window and the intel log; then removes both logs.
+        /// </summary>
+        private static void WithMainWindow(string channel, Action<Config> configure, Action<Form, string> test)
         {
             var stamp = DateTime.Now.ToString("yyyyMMdd_HHmmss_") + Guid.NewGuid().ToString("N");
-            var intel = Path.Combine(GameLogs, "delve_" + stamp + ".txt");
+            var intel = Path.Combine(GameLogs, channel + "_" + stamp + ".txt");
             var local = Path.Combine(GameLogs, "Local_" + stamp + ".txt");
             Directory.CreateDirectory(GameLogs);
             TestUi.WriteLog(local, "Pilot Test", "EVE System > Channel changed to Local : 8QT-H4");
@@ -76,21 +80,12 @@ namespace Quesadilla.Tests
                 using (new TestUi.DataFolder())
                 {
                     var config = Config.Load("Quesadilla.config.json");
-                    config.ExpireAlertSeconds = 1;
+                    configure(config);
                     config.Save("Quesadilla.config.json");
                     var window = new Quesadilla();
                     window.Show();
                     Assert.True(TestUi.PumpUntil(() => LogPanel(window).Contains("System Change: Pilot Test (8QT-H4)"), 5));
-                    Assert.Contains("delve > Chat log opened: (Pilot Test)", LogPanel(window));
-
-                    // The ignored line and the game's own line name PUIG-F too, and a second
-                    // report waits behind the first.
-                    TestUi.AppendLog(intel, "Scout > status? puig-f", "EVE System > PUIG-F", "Scout > puig-f 3x red", "Scout > PUIG-F +1");
-                    Assert.True(TestUi.PumpUntil(() => PopupTexts().Length > 0, 5));
-                    Assert.Equal("1", window.Controls["alertsOutstanding"].Text);
-                    TestUi.PumpUntil(() => false, 0.5);
-                    Assert.Equal(new[] { "2 jumps from 1DQ1-A to PUIG-F: Scout > puig-f 3x red" }, PopupTexts());
-                    Assert.True(TestUi.PumpUntil(() => window.Controls["alertsOutstanding"].Text == "", 3));
+                    test(window, intel);
                     window.Close();
                 }
             }
@@ -102,47 +97,46 @@ namespace Quesadilla.Tests
         }
 
         [Fact]
+        public void AnIntelLineNamingASystemInRangeOfHomeRaisesOnePopupAndCountsIt()
+        {
+            WithMainWindow("delve", config => config.ExpireAlertSeconds = 1, (window, intel) =>
+            {
+                Assert.Contains("delve > Chat log opened: (Pilot Test)", LogPanel(window));
+
+                // The ignored line and the game's own line name PUIG-F too, and a second report
+                // waits behind the first.
+                TestUi.AppendLog(intel, "Scout > status? puig-f", "EVE System > PUIG-F", "Scout > puig-f 3x red", "Scout > PUIG-F +1");
+                Assert.True(TestUi.PumpUntil(() => PopupTexts().Length > 0, 5));
+                Assert.Equal("1", window.Controls["alertsOutstanding"].Text);
+                TestUi.PumpUntil(() => false, 0.5);
+                Assert.Equal(new[] { "2 jumps from 1DQ1-A to PUIG-F: Scout > puig-f 3x red" }, PopupTexts());
+                Assert.True(TestUi.PumpUntil(() => window.Controls["alertsOutstanding"].Text == "", 3));
+            });
+        }
+
+        [Fact]
         public void RangeRulesMeasureFromASystemOrFromCharacters()
         {
-            var stamp = DateTime.Now.ToString("yyyyMMdd_HHmmss_") + Guid.NewGuid().ToString("N");
-            var intel = Path.Combine(GameLogs, "izakbar_" + stamp + ".txt");
-            var local = Path.Combine(GameLogs, "Local_" + stamp + ".txt");
-            Directory.CreateDirectory(GameLogs);
-            TestUi.WriteLog(local, "Pilot Test", "EVE System > Channel changed to Local : 8QT-H4");
-            TestUi.WriteLog(intel, "Pilot Test");
-            try
+            WithMainWindow("izakbar", config =>
             {
-                using (new TestUi.DataFolder())
+                config.IgnoreAsTooManyJumps = 4;
+                config.ignoreSystems.Add(30004770);
+                config.AlertConfiguration = new[]
                 {
-                    var config = Config.Load("Quesadilla.config.json");
-                    config.IgnoreAsTooManyJumps = 4;
-                    config.ignoreSystems.Add(30004770);
-                    config.AlertConfiguration = new[]
-                    {
-                        new AlertConfig { Enabled = true, AlertRangeType = AlertConfigRangeType.System, TriggerText = "0SHT-A", Jumps1Comparison = AlertConfigJumpsComparison.LessThanEqual, Jumps1Number = 1, TextDisplay = "S {jumps} {fromsystem}>{tosystem}" },
-                        new AlertConfig { Enabled = true, AlertRangeType = AlertConfigRangeType.OneCharacter, TriggerText = "Pilot Test", Jumps1Comparison = AlertConfigJumpsComparison.Equal, Jumps1Number = 0, TextDisplay = "O {character} {jumps}" },
-                        new AlertConfig { Enabled = true, AlertRangeType = AlertConfigRangeType.AllCharacters, Jumps1Comparison = AlertConfigJumpsComparison.GreaterThan, Jumps1Number = 2, TextDisplay = "A {character} {route}" },
-                        new AlertConfig { Enabled = false, AlertRangeType = AlertConfigRangeType.Home, TextDisplay = "disabled" }
-                    }.ToList();
-                    config.Save("Quesadilla.config.json");
-                    var window = new Quesadilla();
-                    window.Show();
-                    Assert.True(TestUi.PumpUntil(() => LogPanel(window).Contains("System Change: Pilot Test (8QT-H4)"), 5));
-
-                    // Y-MPWL is a jump from 0SHT-A, J5A-IX three from the character and 8QT-H4
-                    // its own system; Poitot is four jumps away, too many, and Sakht is ignored.
-                    TestUi.AppendLog(intel, "Scout > Y-MPWL", "Scout > J5A-IX", "Scout > 8QT-H4", "Scout > Poitot", "Scout > Sakht");
-                    Assert.True(TestUi.PumpUntil(() => PopupTexts().Length == 3, 5));
-                    TestUi.PumpUntil(() => false, 0.5);
-                    Assert.Equal(new[] { "S 1 0SHT-A>Y-MPWL", "A Pilot Test 8QT-H4 -> 1DQ1-A -> T5ZI-S -> J5A-IX", "O Pilot Test 0" }, PopupTexts());
-                    window.Close();
-                }
-            }
-            finally
+                    new AlertConfig { Enabled = true, AlertRangeType = AlertConfigRangeType.System, TriggerText = "0SHT-A", Jumps1Comparison = AlertConfigJumpsComparison.LessThanEqual, Jumps1Number = 1, TextDisplay = "S {jumps} {fromsystem}>{tosystem}" },
+                    new AlertConfig { Enabled = true, AlertRangeType = AlertConfigRangeType.OneCharacter, TriggerText = "Pilot Test", Jumps1Comparison = AlertConfigJumpsComparison.Equal, Jumps1Number = 0, TextDisplay = "O {character} {jumps}" },
+                    new AlertConfig { Enabled = true, AlertRangeType = AlertConfigRangeType.AllCharacters, Jumps1Comparison = AlertConfigJumpsComparison.GreaterThan, Jumps1Number = 2, TextDisplay = "A {character} {route}" },
+                    new AlertConfig { Enabled = false, AlertRangeType = AlertConfigRangeType.Home, TextDisplay = "disabled" }
+                }.ToList();
+            }, (window, intel) =>
             {
-                File.Delete(intel);
-                File.Delete(local);
-            }
+                // Y-MPWL is a jump from 0SHT-A, J5A-IX three from the character and 8QT-H4 its
+                // own system; Poitot is four jumps away, too many, and Sakht is ignored.
+                TestUi.AppendLog(intel, "Scout > Y-MPWL", "Scout > J5A-IX", "Scout > 8QT-H4", "Scout > Poitot", "Scout > Sakht");
+                Assert.True(TestUi.PumpUntil(() => PopupTexts().Length == 3, 5));
+                TestUi.PumpUntil(() => false, 0.5);
+                Assert.Equal(new[] { "S 1 0SHT-A>Y-MPWL", "A Pilot Test 8QT-H4 -> 1DQ1-A -> T5ZI-S -> J5A-IX", "O Pilot Test 0" }, PopupTexts());
+            });
         }
 
         [Fact]

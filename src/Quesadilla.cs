@@ -467,7 +467,7 @@ namespace Quesadilla
                                 case AlertConfigRangeType.OneCharacter:
                                     // OneCharacter alerts match on the exact character name given
                                     // in TriggerText.
-                                    foreach (var characterInList in CharacterList.Where(o=>o.CharacterName==alert.TriggerText))
+                                    foreach (var characterInList in CharacterList.Where(o=>o.CharacterName==alert.TriggerText && o.LocationId>0))
                                     {
                                         pathToCheck = _solarSystems.FindAndCachePath(characterInList.LocationId, num);
                                         isWithinJumpRange = checkJumpsRange(alert, pathToCheck);
@@ -484,7 +484,7 @@ namespace Quesadilla
                                     // Each character can raise its own alert for the same report.
                                     // EnqueueAlert still keeps only one pending alert per
                                     // destination system.
-                                    foreach (var characterInList in CharacterList)
+                                    foreach (var characterInList in CharacterList.Where(o=> o.LocationId>0))
                                     {
                                         pathToCheck = _solarSystems.FindAndCachePath(characterInList.LocationId, num);
                                         isWithinJumpRange = checkJumpsRange(alert, pathToCheck);

@@ -88,9 +88,10 @@ namespace Quesadilla
             }
             else if( imageResource == null && File.Exists(fileName))
             {
-                // Image.FromFile keeps the file locked for as long as the image exists.
-                Image image = Image.FromFile(fileName);
-                return image;
+                // Image.FromFile keeps the file locked for as long as the image exists, so the
+                // popup gets a copy and the file is released at once.
+                using (Image image = Image.FromFile(fileName))
+                    return new Bitmap(image);
             }
 
             return null;
@@ -110,9 +111,10 @@ namespace Quesadilla
 
         private void CloseWindow()
         {
-            // This can start while the fade-in is still running; then both timers change the
-            // opacity on each tick. Calling it again, from a click or the alert timer, only
-            // re-enables a timer that is already running.
+            // This can start while the fade-in is still running, so the fade-in stops here and
+            // the fade-out starts from the current opacity. Calling it again, from a click or the
+            // alert timer, only re-enables a timer that is already running.
+            this.timerOpacityOpen.Enabled = false;
             this.timerOpacityClose.Enabled = true;
         }
 

@@ -35,6 +35,11 @@ namespace Quesadilla.Tests
             Assert.Equal(new Point(area.Right - popup.Width, area.Bottom - popup.Height), popup.Location);
             Assert.True(TestUi.PumpUntil(() => popup.Opacity >= 0.9, 2));
             Assert.True(TestUi.PumpUntil(() => popup.IsDisposed, 4));
+
+            // A fade-in that outlasts the display time stops and fades out from where it is.
+            var slow = new QuesadillaAlertPopup(Alert, 1, 90, 1, PopupLocationType.Center, "");
+            slow.Show();
+            Assert.True(TestUi.PumpUntil(() => slow.IsDisposed, 4));
         }
 
         [Fact]

@@ -125,17 +125,30 @@ namespace Quesadilla.Tests
                 {
                     new AlertConfig { Enabled = true, AlertRangeType = AlertConfigRangeType.System, TriggerText = "0SHT-A", Jumps1Comparison = AlertConfigJumpsComparison.LessThanEqual, Jumps1Number = 1, TextDisplay = "S {jumps} {fromsystem}>{tosystem}" },
                     new AlertConfig { Enabled = true, AlertRangeType = AlertConfigRangeType.OneCharacter, TriggerText = "Pilot Test", Jumps1Comparison = AlertConfigJumpsComparison.Equal, Jumps1Number = 0, TextDisplay = "O {character} {jumps}" },
+                    new AlertConfig { Enabled = true, AlertRangeType = AlertConfigRangeType.OneCharacter, TriggerText = "Pilot Two", TextDisplay = "O {character} {jumps}" },
                     new AlertConfig { Enabled = true, AlertRangeType = AlertConfigRangeType.AllCharacters, Jumps1Comparison = AlertConfigJumpsComparison.GreaterThan, Jumps1Number = 2, TextDisplay = "A {character} {route}" },
                     new AlertConfig { Enabled = false, AlertRangeType = AlertConfigRangeType.Home, TextDisplay = "disabled" }
                 }.ToList();
             }, (window, intel) =>
             {
-                // Y-MPWL is a jump from 0SHT-A, J5A-IX three from the character and 8QT-H4 its
-                // own system; Poitot is four jumps away, too many, and Sakht is ignored.
-                TestUi.AppendLog(intel, "Scout > Y-MPWL", "Scout > J5A-IX", "Scout > 8QT-H4", "Scout > Poitot", "Scout > Sakht");
-                Assert.True(TestUi.PumpUntil(() => PopupTexts().Length == 3, 5));
-                TestUi.PumpUntil(() => false, 0.5);
-                Assert.Equal(new[] { "S 1 0SHT-A>Y-MPWL", "A Pilot Test 8QT-H4 -> 1DQ1-A -> T5ZI-S -> J5A-IX", "O Pilot Test 0" }, PopupTexts());
+                // Pilot Two has an intel log but no Local one, so no system to measure from.
+                var second = intel.Replace(".txt", "_2.txt");
+                TestUi.WriteLog(second, "Pilot Two");
+                try
+                {
+                    Assert.True(TestUi.PumpUntil(() => LogPanel(window).Contains("New character found: Pilot Two"), 5));
+
+                    // Y-MPWL is a jump from 0SHT-A, J5A-IX three from the character and 8QT-H4 its
+                    // own system; Poitot is four jumps away, too many, and Sakht is ignored.
+                    TestUi.AppendLog(intel, "Scout > Y-MPWL", "Scout > J5A-IX", "Scout > 8QT-H4", "Scout > Poitot", "Scout > Sakht");
+                    Assert.True(TestUi.PumpUntil(() => PopupTexts().Length == 3, 5));
+                    TestUi.PumpUntil(() => false, 0.5);
+                    Assert.Equal(new[] { "S 1 0SHT-A>Y-MPWL", "A Pilot Test 8QT-H4 -> 1DQ1-A -> T5ZI-S -> J5A-IX", "O Pilot Test 0" }, PopupTexts());
+                }
+                finally
+                {
+                    File.Delete(second);
+                }
             });
         }
 

@@ -26,8 +26,9 @@ namespace Quesadilla.Classes.SolarSystems
         /// </summary>
         public void ReadSolarSystems(string jsonFile)
         {
-            StreamReader srSystems = new StreamReader(jsonFile);
-            string json = srSystems.ReadToEnd();
+            string json;
+            using (StreamReader srSystems = new StreamReader(jsonFile))
+                json = srSystems.ReadToEnd();
 
             // The file must be a JSON object keyed by system ID; this replaces SolarSystems
             // outright.

@@ -1,4 +1,3 @@
-using Newtonsoft.Json.Linq;
 using Quesadilla.Classes;
 using Quesadilla.Classes.Configuration;
 using Quesadilla.Classes.Events;
@@ -10,16 +9,11 @@ using Serilog;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Text;
 using System.IO;
 using System.Linq;
 using System.Media;
-using System.Threading;
 using System.Windows.Forms;
 using Serilog.Sinks.WinForms;
-using Bitmap = System.Drawing.Bitmap;
-using Brushes = System.Drawing.Brushes;
-using Size = System.Drawing.Size;
 
 namespace Quesadilla
 {
@@ -87,8 +81,6 @@ namespace Quesadilla
 
         private void Quesadilla_Load(object sender, EventArgs e)
         {
-            var initialPosition = Configuration.InitialPosition;
-
             Location = Configuration.InitialPosition;
             TopMost = Configuration.StayOnTop;
             // The window is kept to at least 100 by 100 so that a saved tiny size cannot leave it
@@ -99,7 +91,7 @@ namespace Quesadilla
 
         private SoundPlayer LoadSoundFromFile(string fileName)
         {
-            var stream = (Stream) null;
+            Stream stream = null;
             switch (fileName)
             {
                 case "KamekLaugh.wav":
@@ -174,7 +166,7 @@ namespace Quesadilla
                 sound.Load();
                 return sound;
             }
-            if (stream == null && File.Exists(fileName))
+            if (File.Exists(fileName))
             {
                 // FileShare.ReadWrite lets the sound file open even while another process has it
                 // open for writing. Load reads it in full, so the player can be used after the
@@ -184,7 +176,7 @@ namespace Quesadilla
                 {
                     try
                     {
-                        var sound = new SoundPlayer((Stream) fileStream);
+                        var sound = new SoundPlayer(fileStream);
                         sound.Load();
                         return sound;
                     }
@@ -234,7 +226,7 @@ namespace Quesadilla
                
                     if (elapsedSeconds > Configuration.ExpireAlertSeconds)
                     {
-                        alert = ActiveAlerts.Dequeue();
+                        ActiveAlerts.Dequeue();
                     }
                 
 
@@ -363,7 +355,7 @@ namespace Quesadilla
             // register the character that owns the log.
             if (logEntry.EntryType != LogEntryType.ChatEvent && logEntry.EntryType != LogEntryType.UnknownChatLogEvent && logEntry.EntryType != LogEntryType.UnknownGameLogEvent)
             {
-                if (CharacterList.Where((o => o.CharacterName == logEntry.CharacterName)).ToList().Count == 0) AddNewCharacter(logEntry.CharacterName);
+                if (!CharacterList.Any(o => o.CharacterName == logEntry.CharacterName)) AddNewCharacter(logEntry.CharacterName);
                 switch (logEntry.EntryType)
                 {
                     case LogEntryType.OpenChatLogEvent:
@@ -392,7 +384,7 @@ namespace Quesadilla
 
                 // A line that matches any ignore pattern gets no system matches. It is still
                 // queued below, with an empty set.
-                if (!Configuration.ignoreStrings.Any((ignoreString => ignoreString.IsMatch(logEntry.LineContent))))
+                if (!Configuration.ignoreStrings.Any(ignoreString => ignoreString.IsMatch(logEntry.LineContent)))
                 {
                     
                     // Only chat logs are searched, and systems on the ignore list are skipped. The
@@ -416,11 +408,10 @@ namespace Quesadilla
 
                 foreach (int num in intIds)
                 {
-                    int HomeSolarSystemID=_solarSystems.HomeSolarSystemID;
                     // Paths are cached, so the home path is computed once per destination and
                     // reused by Home alerts below.
-                    PathInfo PathFromHomeToToSystem = _solarSystems.FindAndCachePath(HomeSolarSystemID, num);
-                    Log.Debug("Jumps from HOME:"+ _solarSystems.SolarSystems[HomeSolarSystemID].Name+" to " + _solarSystems.SolarSystems[num].Name + " is " + PathFromHomeToToSystem.TotalJumps.ToString());
+                    PathInfo PathFromHomeToToSystem = _solarSystems.FindAndCachePath(_solarSystems.HomeSolarSystemID, num);
+                    Log.Debug("Jumps from HOME:"+ _solarSystems.SolarSystems[_solarSystems.HomeSolarSystemID].Name+" to " + _solarSystems.SolarSystems[num].Name + " is " + PathFromHomeToToSystem.TotalJumps.ToString());
                         // The per-character paths are only logged here. Through the cache they
                         // also make later character alerts cheaper.
                         foreach (var characterInList in CharacterList.Where(o=> o.LocationId>0))
@@ -431,10 +422,7 @@ namespace Quesadilla
                     
                         // Only enabled alerts of the Range type are evaluated for a reported
                         // system.
-                        foreach (var alert in Configuration.AlertConfiguration.Where(tempTrigger => {
-                                           if (!tempTrigger.Enabled)
-                                               return false;
-                                           return tempTrigger.AlertType == AlertConfigType.Range; }))
+                        foreach (var alert in Configuration.AlertConfiguration.Where(tempTrigger => tempTrigger.Enabled && tempTrigger.AlertType == AlertConfigType.Range))
                         {
                             bool isWithinJumpRange = false;
                             PathInfo pathToCheck = new PathInfo();
@@ -503,12 +491,10 @@ namespace Quesadilla
                         }
 
                     }
-                    int num1 = -1;
                     foreach (int num in intIds)
                     {
                         // Every matched system is recorded, whether or not any alert fired.
                         _solarSystems.AddAlert(num);
-                        num1 = num;
                     }
                 }
                 // MatchedIds is set for every parsed chat line, including an empty set when

@@ -86,7 +86,7 @@ namespace Quesadilla
             {
                 return imageResource;
             }
-            else if( imageResource == null && File.Exists(fileName))
+            else if (File.Exists(fileName))
             {
                 // Image.FromFile keeps the file locked for as long as the image exists, so the
                 // popup gets a copy and the file is released at once.

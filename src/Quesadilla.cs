@@ -308,11 +308,11 @@ namespace Quesadilla
         string PathToString(PathInfo path)
         {
             var s = "";
-            foreach (var tempPath in path.PathSystems)
+            foreach (var systemId in path.PathSystems)
             {
                 if (s.Length > 0) s = s + " -> ";
 
-                s = s + _solarSystems.SolarSystems[tempPath].Name;
+                s = s + _solarSystems.SolarSystems[systemId].Name;
             }
             return s;
         }
@@ -380,7 +380,7 @@ namespace Quesadilla
                 // Only lines that parsed are searched for system names.
                 if (!logEntry.ParseSuccess) return;
 
-                HashSet<int> intIds = new HashSet<int>();
+                HashSet<int> matchedIds = new HashSet<int>();
 
                 // A line that matches any ignore pattern gets no system matches. It is still
                 // queued below, with an empty set.
@@ -390,34 +390,34 @@ namespace Quesadilla
                     // Only chat logs are searched, and systems on the ignore list are skipped. The
                     // HashSet keeps a system named twice in one line to a single entry.
                     if (logEntry.LogType==LogFileType.Chat)
-                        foreach (var solarSystem1 in _solarSystems.SolarSystems.Values.Where(tempSystem => tempSystem.MatchNameRegex(logEntry.LineContent)).Where(tempSystem=> !Configuration.ignoreSystems.Contains(_solarSystems.Names[tempSystem.Name])))
+                        foreach (var solarSystem in _solarSystems.SolarSystems.Values.Where(tempSystem => tempSystem.MatchNameRegex(logEntry.LineContent)).Where(tempSystem=> !Configuration.ignoreSystems.Contains(_solarSystems.Names[tempSystem.Name])))
                         {
-                            intIds.Add(_solarSystems.Names[solarSystem1.Name]);
+                            matchedIds.Add(_solarSystems.Names[solarSystem.Name]);
                            
                         }
                     }
 
 
 
-                if (intIds.Count>0)
+                if (matchedIds.Count>0)
                 {
 
                         Log.Information(logEntry.LineContent);
                    
                     
 
-                foreach (int num in intIds)
+                foreach (int systemId in matchedIds)
                 {
                     // Paths are cached, so the home path is computed once per destination and
                     // reused by Home alerts below.
-                    PathInfo PathFromHomeToToSystem = _solarSystems.FindAndCachePath(_solarSystems.HomeSolarSystemID, num);
-                    Log.Debug("Jumps from HOME:"+ _solarSystems.SolarSystems[_solarSystems.HomeSolarSystemID].Name+" to " + _solarSystems.SolarSystems[num].Name + " is " + PathFromHomeToToSystem.TotalJumps.ToString());
+                    PathInfo PathFromHomeToToSystem = _solarSystems.FindAndCachePath(_solarSystems.HomeSolarSystemID, systemId);
+                    Log.Debug("Jumps from HOME:"+ _solarSystems.SolarSystems[_solarSystems.HomeSolarSystemID].Name+" to " + _solarSystems.SolarSystems[systemId].Name + " is " + PathFromHomeToToSystem.TotalJumps.ToString());
                         // The per-character paths are only logged here. Through the cache they
                         // also make later character alerts cheaper.
                         foreach (var characterInList in CharacterList.Where(o=> o.LocationId>0))
                         {
-                            PathInfo PathFromIntelCharacterToToSystem = _solarSystems.FindAndCachePath(characterInList.LocationId, num);
-                            Log.Debug("Jumps from " + characterInList.CharacterName + ":" + _solarSystems.SolarSystems[characterInList.LocationId].Name + " to " + _solarSystems.SolarSystems[num].Name + " is " + PathFromIntelCharacterToToSystem.TotalJumps.ToString());
+                            PathInfo PathFromIntelCharacterToToSystem = _solarSystems.FindAndCachePath(characterInList.LocationId, systemId);
+                            Log.Debug("Jumps from " + characterInList.CharacterName + ":" + _solarSystems.SolarSystems[characterInList.LocationId].Name + " to " + _solarSystems.SolarSystems[systemId].Name + " is " + PathFromIntelCharacterToToSystem.TotalJumps.ToString());
                         }
                     
                         // Only enabled alerts of the Range type are evaluated for a reported
@@ -443,7 +443,7 @@ namespace Quesadilla
                                 case AlertConfigRangeType.System:
                                     // For System alerts, TriggerText must be a system name known
                                     // to Names.
-                                    pathToCheck = _solarSystems.FindAndCachePath(_solarSystems.Names[alert.TriggerText], num);
+                                    pathToCheck = _solarSystems.FindAndCachePath(_solarSystems.Names[alert.TriggerText], systemId);
                                     isWithinJumpRange = checkJumpsRange(alert, pathToCheck);
                                     if (isWithinJumpRange)
                                     {
@@ -457,7 +457,7 @@ namespace Quesadilla
                                     // in TriggerText.
                                     foreach (var characterInList in CharacterList.Where(o=>o.CharacterName==alert.TriggerText && o.LocationId>0))
                                     {
-                                        pathToCheck = _solarSystems.FindAndCachePath(characterInList.LocationId, num);
+                                        pathToCheck = _solarSystems.FindAndCachePath(characterInList.LocationId, systemId);
                                         isWithinJumpRange = checkJumpsRange(alert, pathToCheck);
                                         if (isWithinJumpRange)
                                         {
@@ -474,7 +474,7 @@ namespace Quesadilla
                                     // destination system.
                                     foreach (var characterInList in CharacterList.Where(o=> o.LocationId>0))
                                     {
-                                        pathToCheck = _solarSystems.FindAndCachePath(characterInList.LocationId, num);
+                                        pathToCheck = _solarSystems.FindAndCachePath(characterInList.LocationId, systemId);
                                         isWithinJumpRange = checkJumpsRange(alert, pathToCheck);
                                         if (isWithinJumpRange)
                                         {
@@ -491,15 +491,15 @@ namespace Quesadilla
                         }
 
                     }
-                    foreach (int num in intIds)
+                    foreach (int systemId in matchedIds)
                     {
                         // Every matched system is recorded, whether or not any alert fired.
-                        _solarSystems.AddAlert(num);
+                        _solarSystems.AddAlert(systemId);
                     }
                 }
                 // MatchedIds is set for every parsed chat line, including an empty set when
                 // nothing matched.
-                logEntry.MatchedIds = intIds;
+                logEntry.MatchedIds = matchedIds;
 
                 _newIntelQueue.Enqueue(logEntry);
 
@@ -514,16 +514,16 @@ namespace Quesadilla
 
         private void _localWatcher_SystemChange(object sender, ProcessSystemChangeEventArgs e)
         {
-            int systemId1;
+            int parsedId;
             int systemId = -1;
             string name = "Unknown";
             // A numeric SystemName is matched against system Ids, and anything else against the
             // name patterns. The first match wins, and systemId stays -1 when nothing matches.
-            if (int.TryParse(e.SystemName, out systemId1))
+            if (int.TryParse(e.SystemName, out parsedId))
             {
                 using (IEnumerator<KeyValuePair<int, SolarSystem>> enumerator = (from tempSolarSystem in _solarSystems.SolarSystems
                     let tempSystem = tempSolarSystem.Value
-                    where tempSystem.Id == systemId1
+                    where tempSystem.Id == parsedId
                     select tempSolarSystem).GetEnumerator())
                 {
                     if (enumerator.MoveNext())
